@@ -14,7 +14,6 @@ namespace SystemClass
         /// Milliseconds an AutoClose box stays open before it closes itself.
         /// </summary>
         private const int intAutoCloseInterval = 5000;
-        private Timer tmrAutoClose;
         /// <summary>
         /// When true, the box closes itself intAutoCloseInterval after it is shown. Closing a
         /// modeless box disposes it.
@@ -53,10 +52,6 @@ namespace SystemClass
             Width = 500;
             Height = 350;
             StartPosition = FormStartPosition.CenterScreen;
-
-            tmrAutoClose = new Timer();
-            tmrAutoClose.Interval = intAutoCloseInterval;
-            tmrAutoClose.Tick += delegate { tmrAutoClose.Dispose(); Close(); };
         }
 
         protected override void OnShown(EventArgs e)
@@ -64,6 +59,9 @@ namespace SystemClass
             base.OnShown(e);
             if (AutoClose)
             {
+                Timer tmrAutoClose = new Timer();
+                tmrAutoClose.Interval = intAutoCloseInterval;
+                tmrAutoClose.Tick += delegate { tmrAutoClose.Dispose(); Close(); };
                 tmrAutoClose.Start();
             }
         }
