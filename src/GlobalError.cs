@@ -60,9 +60,6 @@ namespace SystemClass
 
             try
             {
-                // AppendText creates the file if it is missing and opens it at the end, so earlier
-                // entries are kept.
-                wr = File.AppendText(strLogFilePath);
                 strMessage = "Date Time         :" + DateTime.Now.ToString() +
                         "\r\nError No          :" + ErrorNo.ToString() +
                         "\r\nException         :" + strException +
@@ -71,10 +68,19 @@ namespace SystemClass
                 // Set before the dialog is built, so Error(100) shows this call's exception text.
                 exMessage = strException;
 
-                wr.WriteLine(strMessage);
-                // The writer is closed before the modal dialog opens, so the log file is not held
-                // open while the user reads the message.
-                wr.Close();
+                // A log file that cannot be opened or written is skipped, so the error is still
+                // shown below.
+                try
+                {
+                    // AppendText creates the file if it is missing and opens it at the end, so earlier
+                    // entries are kept.
+                    wr = File.AppendText(strLogFilePath);
+                    wr.WriteLine(strMessage);
+                    // The writer is closed before the modal dialog opens, so the log file is not held
+                    // open while the user reads the message.
+                    wr.Close();
+                }
+                catch { }
 
                 if (ExpceptionShow)
                 {
@@ -117,15 +123,19 @@ namespace SystemClass
 
             try
             {
-                wr = File.AppendText(strLogFilePath);
                 strMessage = "Date Time         :" + DateTime.Now.ToString() +
                         "\r\nException         :" + strException +
                         "\r\nException Message :" + ExceptionMessage +
                         "\r\nModule Name       :" + ModuleName + "\r\n";
                 exMessage = strException;
 
-                wr.WriteLine(strMessage);
-                wr.Close();
+                try
+                {
+                    wr = File.AppendText(strLogFilePath);
+                    wr.WriteLine(strMessage);
+                    wr.Close();
+                }
+                catch { }
 
                 if (ExpceptionShow)
                 {
@@ -823,7 +833,6 @@ namespace SystemClass
 
             try
             {
-                wr = File.AppendText(strLogFilePath);
                 strMessage = "Date Time         :" + DateTime.Now.ToString() +
                         "\r\nError No          :" + ErrorNo.ToString() +
                         "\r\nException         :" + strException +
@@ -831,8 +840,13 @@ namespace SystemClass
                         "\r\nModule Name       :" + ModuleName + "\r\n";
                 exMessage = strException;
 
-                wr.WriteLine(strMessage);
-                wr.Close();
+                try
+                {
+                    wr = File.AppendText(strLogFilePath);
+                    wr.WriteLine(strMessage);
+                    wr.Close();
+                }
+                catch { }
 
                 if (ExpceptionShow)
                 {

@@ -210,6 +210,12 @@ namespace SystemClass.Tests
             GlobalError.ErrorHandling(100, new Exception("Boom"), true, "Shown", "Sales", true);
             Assert.Equal("Message", strCaption);
             Assert.StartsWith("System.Exception: Boom", strText);
+
+            // A log file that cannot be opened still leaves the error shown.
+            General.gblstrExecutableDir = Path.Combine(strDir, "Missing");
+            Answer("OK");
+            GlobalError.ErrorHandling(100, new Exception("Unlogged"), true, "Shown", "Sales");
+            Assert.StartsWith("System.Exception: Unlogged", strText);
         }
 
         [Fact]
@@ -229,11 +235,17 @@ namespace SystemClass.Tests
             Answer("OK");
             GlobalError.ErrorHandling("exMssg", null, true, "Other text", "Login");
             Assert.Equal("Other text", strText);
+
+            General.gblstrExecutableDir = Path.Combine(strDir, "Missing");
+            Answer("OK");
+            GlobalError.ErrorHandling("Exception", null, true, "Unlogged", "Login");
+            Assert.Equal("Unlogged", strText);
         }
 
         [Fact]
         public void ErrorHandlingAutoCloseReturnsAndBoxClosesItself()
         {
+            General.gblstrExecutableDir = Path.Combine(strDir, "Missing");
             GlobalError.ErrorHandling(101, null, true, "Late", "Sales", false, true);
             Form frm = Application.OpenForms[Application.OpenForms.Count - 1];
             Assert.Equal("Error", frm.Text);
